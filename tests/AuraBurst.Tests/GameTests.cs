@@ -19,8 +19,11 @@ namespace AuraBurst.Tests
 
 		public GameTests()
 		{//セーブデータを退避して、ハイスコア0で起動
-			saved = File.Exists(SaveFile) ? File.ReadAllText(SaveFile) : null;
-			File.Delete(SaveFile);
+			if (File.Exists(SaveFile))
+			{
+				saved = File.ReadAllText(SaveFile);
+				File.Delete(SaveFile);
+			}
 			AppMain.Initialize();
 			Frames("");
 		}
