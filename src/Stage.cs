@@ -28,8 +28,8 @@ namespace AuraBurst
 
 		public SpriteTile Lup;
 		public SpriteTile Rup;
-		public Score ScoreBorad;
-		public TimeLabel TimeBorad;
+		public Score ScoreBoard;
+		public TimeLabel TimeBoard;
 		public LevelLabel LevelBoard;
 		public ExpLabel ExpBoard;
 		public SpriteTile _SpriteGameOver;
@@ -68,13 +68,13 @@ namespace AuraBurst
 			player = new Player();
 			AddChild(player);
 
-			ScoreBorad = new Score();
-			ScoreBorad.Initialize();
-			AddChild(ScoreBorad);
+			ScoreBoard = new Score();
+			ScoreBoard.Initialize();
+			AddChild(ScoreBoard);
 
-			TimeBorad = new TimeLabel();
-			TimeBorad.Initialize();
-			AddChild(TimeBorad);
+			TimeBoard = new TimeLabel();
+			TimeBoard.Initialize();
+			AddChild(TimeBoard);
 
 			ExpBoard = new ExpLabel();
 			ExpBoard.Initialize();
@@ -84,13 +84,13 @@ namespace AuraBurst
 
 		public void Update()
 		{//ステージの更新処理
-			ScoreBorad.update();
+			ScoreBoard.update();
 			ExpBoard.update();
 
 			if (_StageState == StageState.GAME_MAIN)
 			{
 				MainUpdate();
-				TimeBorad.update();
+				TimeBoard.update();
 			}
 			else if (_StageState == StageState.LVUP)
 			{//レベルアップ時の処理
