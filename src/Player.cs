@@ -1,10 +1,7 @@
 using System;
 using Sce.PlayStation.Core;
 using Editor2D = Sce.PlayStation.HighLevel.GameEngine2D.Base;
-using Factory2D = Sce.PlayStation.HighLevel.GameEngine2D.Base.Factory;
-using Xml2D = Sce.PlayStation.HighLevel.GameEngine2D.Base.Xml;
 using Runtime2D = Sce.PlayStation.HighLevel.GameEngine2D;
-using Type2D = Sce.PlayStation.HighLevel.GameEngine2D.Base.Type;
 using Sce.PlayStation.Core.Input;
 using Sce.PlayStation.HighLevel.GameEngine2D;
 

@@ -161,16 +161,3 @@ namespace Sce.PlayStation.HighLevel.GameEngine2D.Base
 		public static readonly Vector4 Green = new Vector4(0, 1, 0, 1);
 	}
 }
-
-//Enemy.cs と Player.cs が別名で参照する名前空間
-namespace Sce.PlayStation.HighLevel.GameEngine2D.Base.Factory
-{
-}
-
-namespace Sce.PlayStation.HighLevel.GameEngine2D.Base.Xml
-{
-}
-
-namespace Sce.PlayStation.HighLevel.GameEngine2D.Base.Type
-{
-}
