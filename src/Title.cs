@@ -68,16 +68,16 @@ namespace AuraBurst
 		}
 		public void update()
 		{
-			GamePadData game = GamePad.GetData(0); 
+			GamePadData gamePadData = GamePad.GetData(0); 
 			//Rボタンでスタート
-			if ((game.ButtonsDown & GamePadButtons.R) != 0 )
+			if ((gamePadData.ButtonsDown & GamePadButtons.R) != 0 )
 			{
 				//各音楽の停止
 				Support.MusicSystem.Instance.StopAll();
 				Game.Instance.StartGame();
 			}
 			//Lボタンで操作説明シーンに移行
-			else if ((game.ButtonsDown & GamePadButtons.L) != 0 )
+			else if ((gamePadData.ButtonsDown & GamePadButtons.L) != 0 )
 			{
 				Game.Instance.StartHowTo();
 			}
